@@ -5,7 +5,6 @@ namespace DAL.License
     using System.Data.Entity.ModelConfiguration.Conventions;
     using System.IO;
     using System.Linq;
-    using System.Xml;
     using System.Xml.Linq;
 
     /// <summary>

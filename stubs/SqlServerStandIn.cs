@@ -34,6 +34,7 @@ namespace Stubs
     {
         private static readonly DbProviderServices Sqlite =
             (DbProviderServices)((IServiceProvider)SQLiteProviderFactory.Instance).GetService(typeof(DbProviderServices));
+        private static readonly DbProviderManifest SqliteManifest = Sqlite.GetProviderManifest("ISO8601");
 
         protected override string GetDbProviderManifestToken(DbConnection connection)
         {
@@ -47,7 +48,7 @@ namespace Stubs
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
-            return Sqlite.CreateCommandDefinition(Sqlite.GetProviderManifest("ISO8601"), commandTree);
+            return Sqlite.CreateCommandDefinition(SqliteManifest, commandTree);
         }
 
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
